@@ -12,7 +12,7 @@ namespace CarManagerV3.Manager
 {
     class Updater
     {
-        private static readonly string GitApiUrl = "https://git.example/api/v1";
+        private static readonly string GitApiUrl = Properties.Settings.Default.UpdateServerUrl + "/api/v1";
         private static readonly string GitRepoOwner = "sample-owner";
         private static readonly string GitRepoName = "carmanager-3";
         private static readonly string GitApiRepoUrl = $"{GitApiUrl}/repos/{GitRepoOwner}/{GitRepoName}";
@@ -221,7 +221,7 @@ namespace CarManagerV3.Manager
             {
                 version = GetLatestVersion(true);
             }
-            string releasePageUrl = $"https://git.example/{GitRepoOwner}/{GitRepoName}/releases/tag/{version}";
+            string releasePageUrl = $"{Properties.Settings.Default.UpdateServerUrl}/{GitRepoOwner}/{GitRepoName}/releases/tag/{version}";
             Process.Start(new ProcessStartInfo
             {
                 FileName = releasePageUrl,

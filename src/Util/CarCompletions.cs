@@ -13,7 +13,7 @@ namespace CarManagerV3.Util
         private static string getCarCompletionDataFilePath()
         {
             string appDataPath = Properties.Settings.Default.DataLocation;
-            SafeManager.EnsureDirectoryExists(appDataPath);
+            SafeManager.EnsureDirectoryExists(Path.Combine(appDataPath, carCompletionDataFileName));
             return Path.Combine(appDataPath, carCompletionDataFileName);
         }
 
@@ -67,7 +67,7 @@ namespace CarManagerV3.Util
 
         private static readonly string[] carDataFileUrls = new string[]
         {
-            "https://static.carsdata.example/carmgm/merged-cars.json"
+            Properties.Settings.Default.CarDataUrl
         };
 
         private static readonly string carCompletionDataFileName = "car_data.json";
@@ -107,7 +107,7 @@ namespace CarManagerV3.Util
 
                         // The body is stored as received. If it does not parse, GetFromFile
                         // returns an empty list and the current suggestions stay.
-                        await File.WriteAllTextAsync(getCarCompletionDataFilePath(), data);
+                        File.WriteAllText(getCarCompletionDataFilePath(), data);
 
                         // URLs are tried in order, and the first success ends the loop.
                         break; // Exit the loop if fetching is successful
