@@ -26,11 +26,16 @@ namespace CarManagerV3.Tests
         [Fact]
         public void DataFileReplacesTheSuggestionsOnlyWhenItHoldsMakes()
         {
-            string file = Path.Combine(TestEnv.DataDir, "car_data.json");
-            string fetched = File.Exists(file) ? File.ReadAllText(file) : null;
+            string folder = Path.Combine(TestEnv.Root, Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(folder, "car_data.json");
             List<CarManufacturer> before = CarCompletions.carBrands;
+            Properties.Settings.Default.DataLocation = folder;
             try
             {
+                // Without a file the list stays, and the data folder is made for the download.
+                CarCompletions.UpdateCarCompletionData(skipOnlineUpdate: true);
+                Assert.True(Directory.Exists(folder));
+
                 foreach (string useless in new[] { "{}", "not json" })
                 {
                     File.WriteAllText(file, useless);
@@ -46,8 +51,7 @@ namespace CarManagerV3.Tests
             finally
             {
                 CarCompletions.carBrands = before;
-                File.Delete(file);
-                if (fetched != null) File.WriteAllText(file, fetched);
+                Properties.Settings.Default.DataLocation = TestEnv.DataDir;
             }
         }
     }
