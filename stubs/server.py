@@ -88,7 +88,8 @@ class Handler(BaseHTTPRequestHandler):
         if path == "/getimage":
             return self.image(query)
         if path.endswith("/merged-cars.json"):
-            return self.send(200, json.dumps(load("merged-cars.json")))
+            cars = {make: models for make, models in load("merged-cars.json").items() if make != "_about"}
+            return self.send(200, cars)
 
         data = load("releases.json")
         owner, repo = data["owner"], data["repo"]
