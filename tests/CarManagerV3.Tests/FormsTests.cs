@@ -101,6 +101,27 @@ namespace CarManagerV3.Tests
         }
 
         [Fact]
+        public void NewFileIsCreatedInItsFolderAndOpened()
+        {
+            string path = Path.Combine(TestEnv.Root, Guid.NewGuid().ToString("N"), "new.csv");
+            using (var main = new MainForm(null))
+            {
+                ShowAndDismissUpdate(main);
+                using (TestEnv.OnForm("Save As", f =>
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.Enabled && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    TestEnv.Click(f, "Save");
+                }))
+                {
+                    ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
+                }
+                Assert.Contains("new.csv", main.Text);
+            }
+            Assert.Equal("", File.ReadAllText(path));
+            Assert.Equal(path, SafeManager.GetRecentPaths()[0]);
+        }
+
+        [Fact]
         public void StartFetchesCarDataOnceAndOffersTheNewerRelease()
         {
             string file = Path.Combine(TestEnv.DataDir, "car_data.json");

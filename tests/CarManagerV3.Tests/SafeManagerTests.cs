@@ -69,15 +69,16 @@ namespace CarManagerV3.Tests
         }
 
         [Fact]
-        public void NewFileIsCreatedWithItsFolders()
+        public void InitializingMakesFoldersAndNeverEmptiesAFile()
         {
             string path = Path.Combine(TestEnv.Root, "new", "deeper", "cars.csv");
             SafeManager.initializeFileAndFolders(path, folderOnly: true);
             Assert.True(Directory.Exists(Path.GetDirectoryName(path)));
             Assert.False(File.Exists(path));
 
+            File.WriteAllText(path, "a;Audi;A4;2020;Red;1;2;1\n");
             SafeManager.initializeFileAndFolders(path);
-            Assert.Equal("", File.ReadAllText(path));
+            Assert.Equal("a;Audi;A4;2020;Red;1;2;1\n", File.ReadAllText(path));
         }
     }
 
