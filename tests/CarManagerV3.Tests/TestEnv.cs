@@ -68,7 +68,7 @@ namespace CarManagerV3.Tests
                 while (!File.Exists(Path.Combine(dir, "stubs", "server.py"))) dir = Path.GetDirectoryName(dir);
                 string login = user == null ? "" : " --user " + user;
                 var server = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "server.py")}\" {serverPort}{login}") { UseShellExecute = false });
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+                AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
                 WaitForPort(serverPort);
                 servers[key] = serverPort;
             }
