@@ -240,6 +240,7 @@ namespace CarManagerV3
       // 
       // btnSave
       // 
+      btnSave.AutoSize = true;
       btnSave.Location = new Point(442, 9);
       btnSave.Margin = new Padding(3, 4, 3, 4);
       btnSave.Name = "btnSave";
@@ -251,6 +252,7 @@ namespace CarManagerV3
       // 
       // btnDelete
       // 
+      btnDelete.AutoSize = true;
       btnDelete.Location = new Point(361, 9);
       btnDelete.Margin = new Padding(3, 4, 3, 4);
       btnDelete.Name = "btnDelete";
@@ -358,6 +360,7 @@ namespace CarManagerV3
       // 
       AutoScaleDimensions = new SizeF(8F, 20F);
       AutoScaleMode = AutoScaleMode.Font;
+      AutoSize = true;
       ClientSize = new Size(536, 563);
       Controls.Add(tableLayoutPanel1);
       FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -135,6 +135,7 @@ namespace CarManagerV3.Forms
             // 
             // btnDismissUpdate
             // 
+            btnDismissUpdate.AutoSize = true;
             btnDismissUpdate.Location = new System.Drawing.Point(220, 3);
             btnDismissUpdate.Name = "btnDismissUpdate";
             btnDismissUpdate.Size = new System.Drawing.Size(94, 29);
@@ -145,6 +146,7 @@ namespace CarManagerV3.Forms
             // 
             // btnReadChangelog
             // 
+            btnReadChangelog.AutoSize = true;
             btnReadChangelog.Location = new System.Drawing.Point(3, 3);
             btnReadChangelog.Name = "btnReadChangelog";
             btnReadChangelog.Size = new System.Drawing.Size(94, 29);

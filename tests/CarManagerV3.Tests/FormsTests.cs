@@ -188,6 +188,7 @@ namespace CarManagerV3.Tests
             bool refused = false;
             string age = null;
             string[] models = null;
+            bool buttonsShown = false;
             using (var details = new CarDetailsForm(car))
             using (TestEnv.OnForm("Invalid Input", f => { refused = true; TestEnv.Click(f, "OK"); }))
             using (TestEnv.OnForm("Details", f =>
@@ -198,6 +199,7 @@ namespace CarManagerV3.Tests
                 year.Value = DateTime.Now.Year - 1;
                 age = TestEnv.Find<TextBox>(f, "tbxAge").Text;
                 models = TestEnv.Find<TextBox>(f, "tbxModel").AutoCompleteCustomSource.Cast<string>().ToArray();
+                buttonsShown = new[] { "btnSave", "btnDelete" }.Select(n => TestEnv.Find<Button>(f, n)).All(b => f.ClientRectangle.Contains(f.RectangleToClient(b.RectangleToScreen(b.ClientRectangle))));
                 TestEnv.Find<TextBox>(f, "tbxMake").Text = " ";
                 TestEnv.Find<TextBox>(f, "tbxModel").Text = "A6";
                 TestEnv.Find<NumericUpDown>(f, "nudPrice").Value = 9500.5m;
@@ -207,6 +209,7 @@ namespace CarManagerV3.Tests
                 details.ShowDialog();
             }
             Assert.True(refused);
+            Assert.True(buttonsShown);
             Assert.Equal("1 year", age);
             Assert.Equal(CarCompletions.GetCarModels("Audi"), models);
             Assert.Equal(new[] { $"abc123;Audi;A6;{DateTime.Now.Year - 1};Red;1;{9500.5m};1" }, File.ReadAllLines(path));
