@@ -71,11 +71,13 @@ namespace CarManagerV3
 
         /// <summary>
         /// Blank lines are skipped and unparseable lines are dropped with a warning. A read error
-        /// returns the cars parsed so far; only LegacyException reaches the caller.
+        /// returns the cars parsed so far, and SaveCars then refuses to overwrite that existing
+        /// file; only LegacyException reaches the caller.
         /// </summary>
         public static List<Car> ReadCars(string path)
         {
             List<Car> cars = new List<Car>();
+            unreadPath = null;
 
             List<string> parsingFailedLines = new List<string>();
 
@@ -138,6 +140,7 @@ namespace CarManagerV3
             catch (Exception e)
             {
                 Console.Error.WriteLine("Error reading cars from file: " + e.Message);
+                unreadPath = File.Exists(path) ? path : null;
             }
 
             if (parsingFailedLines.Count > 0)
@@ -167,13 +170,21 @@ namespace CarManagerV3
             return cars;
         }
 
+        // The existing file whose last read failed, so the cars read from it may be incomplete.
+        static string unreadPath = null;
+
         /// <summary>
-        /// Overwrites the whole file. Failures are shown to the user but not thrown.
+        /// Overwrites the whole file, unless its last read failed. Failures are shown to the user
+        /// but not thrown.
         /// </summary>
         public static void SaveCars(string path, List<Car> cars)
         {
             try
             {
+                if (path == unreadPath)
+                {
+                    throw new IOException("The file could not be read, so it was not overwritten.");
+                }
                 using (StreamWriter sw = new StreamWriter(path))
                 {
                     foreach (var car in cars)

@@ -105,6 +105,14 @@ namespace CarManagerV3.Tests
             StateManager.RemoveCar(second);
             Assert.Equal(new[] { first.Id + ";Volvo;XC90;2021;Blue;10;20;1" }, File.ReadAllLines(path));
             Assert.Single(StateManager.Cars);
+
+            // A file that another program keeps from being read is not overwritten with no cars.
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Write))
+            using (TestEnv.OnForm("Save Error", f => TestEnv.Click(f, "OK")))
+            {
+                StateManager.CreateCar("Ford", "Focus", 2015, "Blue", 1, 2);
+            }
+            Assert.Equal(new[] { first.Id + ";Volvo;XC90;2021;Blue;10;20;1" }, File.ReadAllLines(path));
         }
     }
 }
