@@ -216,8 +216,8 @@ namespace CarManagerV3
 
 
     /// <summary>
-    /// Returning true marks the key as handled before the focused control sees it. Delete is
-    /// therefore caught even while a text box has focus.
+    /// Returning true marks the key as handled before the focused control sees it, so Delete is
+    /// not taken while a text box or number box has focus, where it deletes text.
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
@@ -234,7 +234,7 @@ namespace CarManagerV3
         return true;
       }
       // Satisfy Delete.
-      else if (keyData == Keys.Delete)
+      else if (keyData == Keys.Delete && !(ActiveControl is TextBoxBase || ActiveControl is UpDownBase))
       {
         btnDelete.PerformClick();
         return true;

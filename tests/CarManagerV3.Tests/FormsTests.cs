@@ -220,14 +220,24 @@ namespace CarManagerV3.Tests
         {
             Car car = OpenFileWithAudi(out string path);
             bool asked = false;
+            bool? keyTaken = null;
             using (TestEnv.OnForm("Delete Car", f => { asked = true; TestEnv.Click(f, "Yes"); }))
             {
-                using (TestEnv.OnForm("Details", f => TestEnv.Click(f, "Delete")))
+                using (TestEnv.OnForm("Details", f =>
+                {
+                    // In a text box the Delete key is left to the box, to delete a character.
+                    var make = TestEnv.Find<TextBox>(f, "tbxMake");
+                    make.Focus();
+                    var key = Message.Create(make.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
+                    keyTaken = make.PreProcessMessage(ref key);
+                    TestEnv.Click(f, "Delete");
+                }))
                 using (var details = new CarDetailsForm(new Car("0", "Make", "Model", 2020, "Color", 0, 0)))
                 {
                     details.ShowDialog();
                 }
                 Assert.False(asked);
+                Assert.False(keyTaken);
 
                 using (TestEnv.OnForm("Details", f => TestEnv.Click(f, "Delete")))
                 using (var details = new CarDetailsForm(car))
