@@ -131,8 +131,9 @@ namespace CarManagerV3.Manager
 
             bool result = false;
 
-            var version1 = new Version(versionA.TrimStart('v'));
-            var version2 = new Version(versionB.TrimStart('v'));
+            // A pre-release suffix such as "-beta.1" is not part of the compared number.
+            var version1 = new Version(versionA.TrimStart('v').Split('-', '+')[0]);
+            var version2 = new Version(versionB.TrimStart('v').Split('-', '+')[0]);
 
             if (version1 > version2)
             {

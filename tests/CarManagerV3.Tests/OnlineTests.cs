@@ -76,7 +76,7 @@ namespace CarManagerV3.Tests
             Assert.Equal("v3.1.0", Updater.GetLatestVersion());
             Assert.False(Updater.IsLatestVersionPrerelease());
 
-            Assert.Equal("v3.2.0", Updater.GetLatestVersion(includePreRelease: true));
+            Assert.Equal("v3.2.0-beta.1", Updater.GetLatestVersion(includePreRelease: true));
             Assert.True(Updater.IsLatestVersionPrerelease());
         }
 
