@@ -57,11 +57,11 @@ namespace CarManagerV3
         {
             get
             {
-                int num = Age;
-                if (num == 0) return "New";
-                if (num == 1) return $"1 year";
-                if (num < 0) return $"From the future!";
-                return $"{num} years";
+                int age = Age;
+                if (age == 0) return "New";
+                if (age == 1) return "1 year";
+                if (age < 0) return "From the future!";
+                return $"{age} years";
             }
         }
 
@@ -79,13 +79,13 @@ namespace CarManagerV3
                 int.TryParse(id, out numericId)
                 ) {
                 if (id != "0") {
-                    id = CUID.NewCUID(6, true).ToString();
+                    id = CUID.NewCUID(6, true);
                     if (numericId > 0) order = numericId + order;
                 }
             }
             // Ids longer than eight characters are also regenerated, so any kept id is at most
             // eight characters long.
-            if(id.Length > 8) id = CUID.NewCUID(6, true).ToString();
+            if(id.Length > 8) id = CUID.NewCUID(6, true);
             this.id = id;
             Make = make;
             Model = model;
