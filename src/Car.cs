@@ -160,7 +160,7 @@ namespace CarManagerV3
         {
             return Make != other.Make || Model != other.Model || Year != other.Year ||
                    Color != other.Color || Mileage != other.Mileage || Price != other.Price ||
-                   Color != other.Color || Order != other.Order;
+                   Order != other.Order;
         }
 
         /// <summary>
