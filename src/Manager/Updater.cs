@@ -103,7 +103,7 @@ namespace CarManagerV3.Manager
                         dynamic releases = JsonConvert.DeserializeObject(response.Content.ReadAsStringAsync().Result);
                         if (releases.Count > 0)
                         {
-                            var preReleaseVersion = (string)(releases[0].tag_name).ToString();
+                            var preReleaseVersion = (string)releases[0].tag_name;
                             // Only update if the pre-release is newer than the normal release
                             if (IsNewerVersion(preReleaseVersion, latestVersion))
                             {
@@ -129,18 +129,11 @@ namespace CarManagerV3.Manager
                 return true;
             }
 
-            bool result = false;
-
             // A pre-release suffix such as "-beta.1" is not part of the compared number.
             var version1 = new Version(versionA.TrimStart('v').Split('-', '+')[0]);
             var version2 = new Version(versionB.TrimStart('v').Split('-', '+')[0]);
 
-            if (version1 > version2)
-            {
-                result = true;
-            }
-
-            return result;
+            return version1 > version2;
         }
         public static void DownloadNewestInstaller( bool includePreRelease = false )
         {
@@ -163,7 +156,7 @@ namespace CarManagerV3.Manager
 
                     foreach (var asset in release.assets)
                     {
-                        if (((string)asset.name).ToString().EndsWith(".msi"))
+                        if (((string)asset.name).EndsWith(".msi"))
                         {
                             downloadUrl = asset.browser_download_url;
                             break;
