@@ -146,9 +146,7 @@ namespace CarManagerV3.Util
                     // {"Audi":["A4","Q5"]}.
                     var parsedData = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(jsonData);
 
-                    var manufacturers = parsedData.Select(kvp => new CarManufacturer(kvp.Key) { Models = kvp.Value }).ToList();
-
-                    return manufacturers;
+                    return parsedData.Select(kvp => new CarManufacturer(kvp.Key) { Models = kvp.Value }).ToList();
                 }
                 catch (Exception ex)
                 {
