@@ -163,8 +163,8 @@ namespace CarManagerV3
       btnSave.Enabled = false;
       btnDelete.Enabled = false;
 
-      var msgbox = new PleaseWait("Saving your changes...");
-      msgbox.Show();
+      var pleaseWait = new PleaseWait("Saving your changes...");
+      pleaseWait.Show();
 
       await Task.Run(() =>
       {
@@ -195,7 +195,7 @@ namespace CarManagerV3
       btnSave.Enabled = true;
       btnDelete.Enabled = true;
       Close();
-      msgbox.Close();
+      pleaseWait.Close();
     }
 
     private void btnDelete_Click(object sender, EventArgs e)
