@@ -13,8 +13,9 @@ namespace CarManagerV3.Util
         private static string getCarCompletionDataFilePath()
         {
             string appDataPath = Properties.Settings.Default.DataLocation;
-            SafeManager.EnsureDirectoryExists(Path.Combine(appDataPath, carCompletionDataFileName));
-            return Path.Combine(appDataPath, carCompletionDataFileName);
+            string dataFilePath = Path.Combine(appDataPath, carCompletionDataFileName);
+            SafeManager.EnsureDirectoryExists(dataFilePath);
+            return dataFilePath;
         }
 
         // Static expanded list of car brands and their famous models
